@@ -258,7 +258,7 @@ namespace VCOM_Server
                     strATCmd += Encoding.ASCII.GetString(bBuff, i, 1);
                 }
                 //Backspace received, cutting last char
-                if (8 == bBuff[0] && strATCmd.Length >= 1)
+                if (8 == bBuff[i] && strATCmd.Length >= 1)
                 {
                     strATCmd = strATCmd.Remove(strATCmd.Length - 1);
                 }

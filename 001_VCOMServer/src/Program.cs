@@ -11,7 +11,7 @@ namespace VCOM_Server
     public class Program
     {
         private static bool fStop = false;
-        private static bool fRestart = false;
+        internal static bool fRestart = false;
         private static Thread th;
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         private static System.Threading.EventWaitHandle ewhServerThreadKilled = new System.Threading.EventWaitHandle(false, EventResetMode.AutoReset, "Local\\ServerThreadKilled"); // this references an OS-Synchronisation event for pausing threads until this event is released
@@ -32,6 +32,9 @@ namespace VCOM_Server
                 log.Info("Virtual Com2Tcp Redirector started");
                 log.Info("----------------------------------");
                 fRestart = false;
+                fStop = false;
+                TcpListenThread.fStop = false;
+                ewhServerThreadKilled = new System.Threading.EventWaitHandle(false, EventResetMode.AutoReset, "Local\\ServerThreadKilled");
                 logEnvironmentInformation();
                 log.Info("Current instance is running as NTService");
                 moveConfigFile();
@@ -92,19 +95,38 @@ namespace VCOM_Server
         {
             fStop = true;
             ewhServerThreadKilled.Set();
+            if (th != null)
+            {
+                th.Join();
+                th = null;
+            }
             ServerThread.killAllThreads();
             if (tcpl != null)
             {
                 log.Info("Closing TCP-Listener now...");
                 TcpListenThread.fStop = true;
                 TcpListenThread.tcpClientConnected.Set();
+                while (TcpListenThread.fRunning)
+                {
+                    Thread.Sleep(10);
+                }
+                tcpl = null;
             }
             if (thu != null)
             {
                 log.Info("Sending Signal to Stop UDP-Thread...");
                 thu.fStop = true;
+                while (thu.fRunning)
+                {
+                    Thread.Sleep(10);
+                }
+                thu = null;
             }
             VcomPort.deletePorts();
+            foreach (System.Runtime.Remoting.Channels.IChannel _channel in System.Runtime.Remoting.Channels.ChannelServices.RegisteredChannels)
+            {
+                System.Runtime.Remoting.Channels.ChannelServices.UnregisterChannel(_channel);
+            }
             rs = null;
             ewhServerThreadKilled.Close();
             log.Info("-----------------------------------");
@@ -115,7 +137,7 @@ namespace VCOM_Server
         /// <summary>
         /// Reads and executes console commands until "stop" or "restart" is entered
         /// </summary>
-        private static string ConsoleLoop()
+        internal static string ConsoleLoop()
         {
             string strCmd = "";
             while (!strCmd.ToLower().Equals("stop"))

@@ -72,6 +72,9 @@ namespace VCOM_Server
                     fLoop = false;
                     log.Info("Shutting down UDP Server in progress...");
                     _udpClient.Client.Close(100);
+                    _udpClient = null;
+                    _instance = null;
+                    fRunning = false;
                 }
             }
             log.Info("Shutdown of UDP Server complete");               

@@ -15,8 +15,18 @@ namespace VCOM_Server
             InitializeComponent();
         }
 
-        static void Main()
+        static void Main(string[] args)
 		{
+            if (args.Length > 0 && args[0] == "-console")
+            {
+                do
+                {
+                    Program.Start();
+                    Program.ConsoleLoop();
+                    Program.Shutdown();
+                } while (Program.fRestart);
+                return;
+            }
 			ServiceBase[] ServicesToRun;
 			ServicesToRun = new ServiceBase[] { new WinService1() };
             
