@@ -748,6 +748,7 @@ namespace VComConf
             this.tvComList.ContextMenuStrip = this.contextMenuStrip_tv;
             this.tvComList.Font = null;
             this.tvComList.Name = "tvComList";
+            this.tvComList.NodeMouseHover += new System.Windows.Forms.TreeNodeMouseHoverEventHandler(this.tvComList_NodeMouseHover);
             this.ttInformation.SetToolTip(this.tvComList, resources.GetString("tvComList.ToolTip"));
             this.tvComList.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(this.tvComList_AfterSelect);
             // 
@@ -1094,6 +1095,7 @@ namespace VComConf
             this.lblError.Font = null;
             this.lblError.ForeColor = System.Drawing.Color.DarkRed;
             this.lblError.Name = "lblError";
+            this.lblError.Click += new System.EventHandler(this.lblErrorMessage_Click);
             this.ttInformation.SetToolTip(this.lblError, resources.GetString("lblError.ToolTip"));
             // 
             // tableLayoutPanel1
@@ -1532,6 +1534,10 @@ namespace VComConf
             resources.ApplyResources(this.menuRightSide, "menuRightSide");
             this.menuRightSide.BackgroundImage = null;
             this.menuRightSide.Font = null;
+            this.menuRightSide.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.fileToolStripMenuItem,
+            this.infoToolStripMenuItem,
+            this.remotingToolStripMenuItem});
             this.menuRightSide.Name = "menuRightSide";
             this.ttInformation.SetToolTip(this.menuRightSide, resources.GetString("menuRightSide.ToolTip"));
             // 
@@ -1594,6 +1600,7 @@ namespace VComConf
             resources.ApplyResources(this.quitToolStripMenuItem, "quitToolStripMenuItem");
             this.quitToolStripMenuItem.BackgroundImage = null;
             this.quitToolStripMenuItem.Name = "quitToolStripMenuItem";
+            this.quitToolStripMenuItem.Click += new System.EventHandler(this.btnOk_Click);
             this.quitToolStripMenuItem.ShortcutKeyDisplayString = null;
             // 
             // infoToolStripMenuItem
@@ -1615,6 +1622,7 @@ namespace VComConf
             resources.ApplyResources(this.updateInformationToolStripMenuItem, "updateInformationToolStripMenuItem");
             this.updateInformationToolStripMenuItem.BackgroundImage = null;
             this.updateInformationToolStripMenuItem.Name = "updateInformationToolStripMenuItem";
+            this.updateInformationToolStripMenuItem.Click += new System.EventHandler(this.btnRemotingThreads_Click);
             this.updateInformationToolStripMenuItem.ShortcutKeyDisplayString = null;
             // 
             // versionToolStripMenuItem
