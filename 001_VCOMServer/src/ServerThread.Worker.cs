@@ -77,6 +77,8 @@ namespace VCOM_Server
             _SerialReadTimer.Stop();
             _SerialReadTimer.Dispose();
             _TcpReadTimer.Dispose();
+            _vcomPort.targetIP = "";
+            _vcomPort.SetDCD(false);
             try
             {
                 _mSocket.Shutdown(SocketShutdown.Both);
@@ -85,8 +87,6 @@ namespace VCOM_Server
             {
             }
             _mSocket.Close();
-            _vcomPort.targetIP = "";
-            _vcomPort.SetDCD(false);
             _vcomPort.OnOpenClose -= vcomPort_OnOpenClose;
             _vcomPort.OnDTR -= vcomPort_OnDTR;
             _vcomPort.OnRTS -= vcomPort;
