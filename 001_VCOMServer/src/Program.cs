@@ -108,6 +108,7 @@ namespace VCOM_Server
                 TcpListenThread.tcpClientConnected.Set();
                 while (TcpListenThread.fRunning)
                 {
+                    TcpListenThread.tcpClientConnected.Set();
                     Thread.Sleep(10);
                 }
                 tcpl = null;
