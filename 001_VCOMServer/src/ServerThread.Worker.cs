@@ -26,7 +26,6 @@ namespace VCOM_Server
             _mSocket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.KeepAlive, _vcomPort.fKeepAlive);
             Stream = new NetworkStream(_mSocket);
             strUpTime = DateTime.Now.ToString();
-            ewhServerThreadKilled = new EventWaitHandle(false, EventResetMode.AutoReset, "Local\\ServerThreadKilled");
             _vcomPort.targetIP = ((IPEndPoint)_mSocket.RemoteEndPoint).Address.ToString();
             // RTS is up while an application holds the port open
             fIsRTS = _vcomPort.IsOpened;
@@ -41,8 +40,6 @@ namespace VCOM_Server
 
             _SerialReadTimer = new System.Timers.Timer(Math.Max(1, _vcomPort.iSerialReadDelay));
             _SerialReadTimer.Elapsed += _SerialReadTimer_Elapsed;
-            _TcpReadTimer = new System.Timers.Timer(Math.Max(1, _vcomPort.iTcpReadDelay));
-            _TcpReadTimer.Elapsed += _TcpReadTimer_Elapsed;
 
             _vcomPort.SetDCD(true);
             _vcomPort.writeMessageCR("CONNECT " + _vcomPort.Baudrate, false);
@@ -76,7 +73,6 @@ namespace VCOM_Server
             }
             _SerialReadTimer.Stop();
             _SerialReadTimer.Dispose();
-            _TcpReadTimer.Dispose();
             _vcomPort.targetIP = "";
             _vcomPort.SetDCD(false);
             try

@@ -13,7 +13,7 @@ namespace VCOM_Server
         {
             strPort = pPortName;
             targetIP = "";
-            appSet.Load();
+            // appSet was loaded by buildConfiguredPorts just before
             int iIndex = 0;
             while (iIndex < appSet.ComCount && appSet.Get_com_name(iIndex) != pPortName)
             {

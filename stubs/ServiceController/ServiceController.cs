@@ -24,6 +24,8 @@ namespace System.ServiceProcess
         public string ServiceName { get; set; }
 
         bool stopRequested;
+        /// <summary>The service process already seen to have finished OnStart</summary>
+        int runningPid;
 
         public static string ServiceDirectory
         {
@@ -63,13 +65,16 @@ namespace System.ServiceProcess
         {
             get
             {
-                if (ServicePid() == 0)
+                int pid = ServicePid();
+                if (pid == 0)
                 {
                     stopRequested = false;
                     return ServiceControllerStatus.Stopped;
                 }
                 if (stopRequested)
                     return ServiceControllerStatus.StopPending;
+                if (pid == runningPid)
+                    return ServiceControllerStatus.Running;
                 string log = "";
                 try
                 {
@@ -80,8 +85,10 @@ namespace System.ServiceProcess
                 {
                 }
                 int starting = log.LastIndexOf("VCOM_SERVER starting");
-                return starting >= 0 && log.IndexOf("VCOM_SERVER started", starting) > 0
-                    ? ServiceControllerStatus.Running : ServiceControllerStatus.StartPending;
+                if (starting < 0 || log.IndexOf("VCOM_SERVER started", starting) < 0)
+                    return ServiceControllerStatus.StartPending;
+                runningPid = pid;
+                return ServiceControllerStatus.Running;
             }
         }
 
