@@ -162,6 +162,9 @@ namespace VCOM_Server
                                 fSecEsc = true;
                             }
                         }
+                        // Other data after the pause is data: "+++" then needs a new pause.
+                        else
+                            fPrePause = false;
                     }
                     #endregion
                     //Handling of a Singleescape
@@ -438,7 +441,7 @@ namespace VCOM_Server
                             // Queues any old thread on this port for removal before the new
                             // connection is made.
                             ServerThread.htLostThreads.Add(_mPort.Name);
-
+                            ewhServerThreadKilled.Set();
 
                             // Connecting runs on its own thread so the serial read path is not
                             // blocked. The CONNECT or failure reply is left to VcomPort.doConnect.

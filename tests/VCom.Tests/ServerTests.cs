@@ -62,6 +62,23 @@ namespace VCom.Tests
                 Assert.DoesNotContain("held", app.ReadUntil("held", 500));
                 Assert.Contains("held", app.Command("ATO\r", "held"));
 
+                // another port dials and hangs up: COM5's connection stays
+                using (SerialApp app6 = server.Open(6))
+                {
+                    Assert.Contains("CONNECT", app6.Command("ATD127.0.0.1:" + peer.Port + "\r", "CONNECT 9600\r\n", 15000));
+                    SerialApp remote6 = peer.Accept();
+                    Thread.Sleep(1200);
+                    app6.Command("+++");
+                    Assert.Contains("OK", app6.Command("ATH\r"));
+                    remote6.ReadUntil("never", 2000);
+                    Assert.True(remote6.Closed);
+                }
+                app.Send("still to peer");
+                Assert.EndsWith("still to peer", remote.ReadUntil("still to peer"));
+                Assert.False(remote.Closed);
+                remote.Send("still to app");
+                Assert.Equal("still to app", app.ReadUntil("still to app"));
+
                 Thread.Sleep(1200);
                 app.Command("+++");
                 Assert.Contains("OK", app.Command("ATH\r"));
