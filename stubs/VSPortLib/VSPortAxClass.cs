@@ -2,7 +2,9 @@
 // machine lacks. Only the members VCOMServer uses. Each created port is offered to applications
 // as a TCP endpoint on 127.0.0.1, port VSPORT_TCP_BASE (environment, default 50000) plus the
 // number in the COM name: COM5 is 127.0.0.1:50005. An application opens the port by connecting
-// (port open, DTR and RTS up, 8N1) and closes it by disconnecting (DTR and RTS drop).
+// (port open, DTR and RTS up, line settings from VSPORT_LINE: data bits, parity N/O/E and
+// stop bits 1/1.5/2, as 8N1 (the default) or 7E1) and closes it by disconnecting (DTR and RTS
+// drop).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -105,7 +107,10 @@ namespace VSPortLib
                 lock (input) { input.Clear(); }
                 client = s;
                 Raise(() => OnOpenClose?.Invoke(true));
-                Raise(() => OnLineControl?.Invoke(0, 0, 8));
+                string line = Environment.GetEnvironmentVariable("VSPORT_LINE");
+                if (String.IsNullOrEmpty(line))
+                    line = "8N1";
+                Raise(() => OnLineControl?.Invoke(Array.IndexOf(new string[] { "1", "1.5", "2" }, line.Substring(2)), "NOE".IndexOf(Char.ToUpper(line[1])), line[0] - '0'));
                 Raise(() => OnDTR?.Invoke(true));
                 Raise(() => OnRTS?.Invoke(true));
                 while (true)

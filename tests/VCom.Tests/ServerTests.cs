@@ -90,6 +90,28 @@ namespace VCom.Tests
         }
 
         [Fact]
+        public void SevenEvenPortSendsEvenParityBytesOnline()
+        {
+            Environment.SetEnvironmentVariable("VSPORT_LINE", "7E1");
+            try
+            {
+                using (ServerProcess server = new ServerProcess().StartConsole())
+                using (Peer peer = new Peer(server.TcpPort + 2))
+                using (SerialApp app = server.Open(5))
+                {
+                    Assert.Contains("CONNECT", app.Command("ATD127.0.0.1:" + peer.Port + "\r", "CONNECT 9600\r\n", 15000));
+                    SerialApp remote = peer.Accept();
+                    app.Send("AC");
+                    byte[] received = new byte[2];
+                    remote.Socket.ReceiveTimeout = 3000;
+                    Assert.Equal(2, remote.Socket.Receive(received));
+                    Assert.Equal(new byte[] { 0x41, 0xC3 }, received);
+                }
+            }
+            finally { Environment.SetEnvironmentVariable("VSPORT_LINE", null); }
+        }
+
+        [Fact]
         public void DialWithoutPortOrToAClosedPortGivesNoCarrier()
         {
             using (ServerProcess server = new ServerProcess().StartConsole())
