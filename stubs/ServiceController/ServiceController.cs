@@ -4,9 +4,11 @@
 // in the server's folder: VCOM_SERVICE_DIR (environment; default the server's build folder
 // beside this program's, ../../../001_VCOMServer/bin/Debug) with the lock file
 // VCOM_SERVICE_LOCK (default vcom.lock in that folder). Status is Stopped while no live process
-// is named in the lock file, StartPending until the service has logged that OnStart finished,
-// then Running, and StopPending after Stop until the process has gone.
+// is named in the lock file, StartPending until that process has logged that OnStart finished
+// (only log lines stamped no earlier than the lock file, which mono-service writes before
+// OnStart, count), then Running, and StopPending after Stop until the process has gone.
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 
 namespace System.ServiceProcess
@@ -85,7 +87,8 @@ namespace System.ServiceProcess
                 {
                 }
                 int starting = log.LastIndexOf("VCOM_SERVER starting");
-                if (starting < 0 || log.IndexOf("VCOM_SERVER started", starting) < 0)
+                if (starting < 0 || log.IndexOf("VCOM_SERVER started", starting) < 0
+                    || String.CompareOrdinal(log.Substring(log.LastIndexOf('\n', starting) + 1, 23), File.GetLastWriteTime(LockFile).ToString("yyyy-MM-dd HH:mm:ss,fff", CultureInfo.InvariantCulture)) < 0)
                     return ServiceControllerStatus.StartPending;
                 runningPid = pid;
                 return ServiceControllerStatus.Running;

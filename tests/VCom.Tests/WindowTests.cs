@@ -167,21 +167,28 @@ namespace VCom.Tests
             ServerProcess server = new ServerProcess();
             Environment.SetEnvironmentVariable("VCOM_SERVICE_DIR", server.Dir);
             Environment.SetEnvironmentVariable("VSPORT_TCP_BASE", server.PortBase.ToString());
-            File.WriteAllText(Path.Combine(server.Dir, "logfile.txt"), "");
             VComConf.frmMain form = null;
+            // a couple of seconds on, the window still reaches the server it started
+            Action stillRefreshing = () =>
+            {
+                PumpUntil(() => false, 2000);
+                Assert.True(((CheckBox)Field(form, "chkRemotingAutoRefresh")).Checked);
+                Assert.True(((CheckBox)Field(form, "chkLogAutoRefresh")).Checked);
+                Assert.Equal("", ((Label)Field(form, "lblError")).Text);
+            };
             try
             {
-                // the window loads its settings from the server in its console, then starts the
-                // same server as the service
-                server.StartConsole();
+                // the window loads its settings from the service, stops it and starts it again,
+                // with the first run's lines left in the log
+                server.StartService();
                 form = Open(server);
-                server.Dispose();
-                Assert.True(server.Process.WaitForExit(10000));
-                File.WriteAllText(Path.Combine(server.Dir, "logfile.txt"), "");
+                ServiceController service = (ServiceController)Field(form, "RemoteServiceController");
+                Call(form, "btnServiceStop_Click");
+                Assert.True(PumpUntil(() => service.Status == ServiceControllerStatus.Stopped, 10000));
 
                 Call(form, "btnServiceStart_Click");
-                ServiceController service = (ServiceController)Field(form, "RemoteServiceController");
                 Assert.Equal(ServiceControllerStatus.Running, service.Status);
+                stillRefreshing();
                 Call(form, "btnRemotingRefresh_Click");
                 Assert.Equal("COM5\n Connected to: not connected\nCOM6\n Connected to: not connected\n", TreeText(form));
 
@@ -215,6 +222,7 @@ namespace VCom.Tests
                 Call(form, "btnSaveSettings_Click");
                 Assert.True(PumpUntil(() => File.ReadAllText(server.ConfFile).Contains("VC4242") && service.Status == ServiceControllerStatus.Running, 30000));
                 Assert.True(PumpUntil(() => ((ProgressBar)Field(form, "progressBarRestart")).Visible == false, 10000));
+                stillRefreshing();
 
                 Call(form, "btnServiceStop_Click");
                 Assert.True(PumpUntil(() => service.Status == ServiceControllerStatus.Stopped, 10000));
