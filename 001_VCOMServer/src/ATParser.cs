@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Threading;
 using System.Diagnostics;
@@ -376,7 +377,7 @@ namespace VCOM_Server
                 return;
             }
            
-            else if (pCmd.ToUpper().Contains("ATH"))//ATH, DropLink
+            else if (pCmd.ToUpper().Contains("ATH") && !pCmd.ToUpper().StartsWith("ATD"))//ATH, DropLink
             {
                 _mPort.SetDCD(false);
                 _mPort.writeMessageCR("OK", false);
@@ -416,28 +417,27 @@ namespace VCOM_Server
                         System.Net.IPAddress address;
                         strATCmd = "";
                         
-                        // The port is everything after the last ':'. int.Parse below throws on a
-                        // non-numeric port. That exception, like DNS or address parse errors, is
-                        // outside the try.
-                        strPort = pCmd.Substring(pCmd.LastIndexOf(":") + 1, pCmd.Length - (pCmd.LastIndexOf(":") + 1));
-                        //URL
-                        if (pCmd.IndexOf("\"") > 0)
-                        {
-                            strIP = pCmd.Substring(pCmd.IndexOf("\"") + 1);
-                            strIP = strIP.Remove(strIP.LastIndexOf("\""));
-                            log.Info("Performing DNS resolve for: " + strIP);
-                            address = System.Net.Dns.GetHostAddresses(strIP)[0];
-                        }
-                        else
-                        {
-                            strIP = pCmd.Substring(pCmd.IndexOfAny(Encoding.Unicode.GetChars(Encoding.Unicode.GetBytes("0123456789"))));
-                            strIP = strIP.Remove(strIP.LastIndexOf(":"));
-                            address = System.Net.IPAddress.Parse(strIP);
-                        }
-                        iPort = int.Parse(strPort);
-                        log.Info("Dialing: " + address + ":" +  strPort);
                         try
                         {
+                            // The port is everything after the last ':'. A non-numeric port, like
+                            // DNS or address parse errors, ends in the catch with NO CARRIER.
+                            strPort = pCmd.Substring(pCmd.LastIndexOf(":") + 1, pCmd.Length - (pCmd.LastIndexOf(":") + 1));
+                            //URL
+                            if (pCmd.IndexOf("\"") > 0)
+                            {
+                                strIP = pCmd.Substring(pCmd.IndexOf("\"") + 1);
+                                strIP = strIP.Remove(strIP.LastIndexOf("\""));
+                                log.Info("Performing DNS resolve for: " + strIP);
+                                address = System.Net.Dns.GetHostAddresses(strIP).First(a => a.AddressFamily == System.Net.Sockets.AddressFamily.InterNetwork);
+                            }
+                            else
+                            {
+                                strIP = pCmd.Substring(pCmd.IndexOfAny(Encoding.Unicode.GetChars(Encoding.Unicode.GetBytes("0123456789"))));
+                                strIP = strIP.Remove(strIP.LastIndexOf(":"));
+                                address = System.Net.IPAddress.Parse(strIP);
+                            }
+                            iPort = int.Parse(strPort);
+                            log.Info("Dialing: " + address + ":" +  strPort);
                             // Queues any old thread on this port for removal before the new
                             // connection is made.
                             ServerThread.htLostThreads.Add(_mPort.Name);
@@ -455,6 +455,7 @@ namespace VCOM_Server
                         catch (Exception ex)
                         {
                             log.Error("Exception at ATD: " + ex.Message);
+                            _mPort.writeMessageCR("NO CARRIER", false);
                         }
                     }
                     else

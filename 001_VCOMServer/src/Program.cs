@@ -143,7 +143,7 @@ namespace VCOM_Server
             string strCmd = "";
             while (!strCmd.ToLower().Equals("stop"))
             {
-                strCmd = Console.ReadLine();
+                strCmd = Console.ReadLine() ?? "stop";                 // end of input stops like "stop"
                 if (strCmd.ToLower().Equals("restart"))
                 {
                     strCmd = "stop";

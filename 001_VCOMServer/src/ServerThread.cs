@@ -138,13 +138,13 @@
                                 if (!fIsRTS)
                                 {
                                     int iTimesWaited = 0;
-                                    // Waits without a limit for the serial side to raise RTS,
-                                    // polling serial input meanwhile so escapes and commands are
-                                    // still seen. The later !fIsRTS branch can only be reached if
-                                    // RTS drops between the loop and the test.
-                                    while (!fIsRTS)
+                                    // Waits for the serial side to raise RTS, or for the thread
+                                    // to be stopped, polling serial input meanwhile so escapes
+                                    // and commands are still seen. Stopped with RTS still low,
+                                    // the data is dropped in the !fIsRTS branch below.
+                                    while (!fIsRTS && !stop)
                                     {
-                                        Thread.Sleep(0);
+                                        Thread.Sleep(1);
                                         checkForSerialData();
                                         // This increments iTransferedBytes only for logging. The
                                         // buffer written out was copied before, so the write
@@ -178,15 +178,14 @@
                 }
             }
             /// <summary>
-            /// Same reentrancy guard as for TCP, for serial reads. checkForTcpData calls this while
-            /// waiting for RTS.
+            /// Reentrancy guard for serial reads, taken atomically: the read timer and
+            /// checkForTcpData, while waiting for RTS, both call this.
             /// </summary>
-            volatile bool fReadSerialInProgress = false;
+            int iReadSerialInProgress = 0;
             void checkForSerialData()
             {
-                if (!fReadSerialInProgress)
+                if (Interlocked.CompareExchange(ref iReadSerialInProgress, 1, 0) == 0)
                 {
-                    fReadSerialInProgress = true;
 
                     iBytesInSerialBuffer = _vcomPort.InCount;
                     int iRead = 0;
@@ -280,7 +279,7 @@
                     {
                         log.Error("Exception at VCOM->TCP", ex);
                     }
-                    finally { fReadSerialInProgress = false; }
+                    finally { iReadSerialInProgress = 0; }
                 }
             }
             #endregion
@@ -451,8 +450,8 @@
             {
                 log.Info("Kill was called for comPort: " + pPort.Name);
                 ServerThread pServerThread;
-                // Read without the htThreads lock, unlike the other lookups.
-                htThreads.TryGetValue(pPort.Name, out pServerThread);
+                lock (htThreads)
+                    htThreads.TryGetValue(pPort.Name, out pServerThread);
                 if (pServerThread != null)
                 {
                     try
@@ -570,10 +569,7 @@
                                 st = getThreadByPort(s);
                                 if (st != null)
                                 {
-                                    // Looked up again instead of using st. If the second lookup
-                                    // times out it returns null and throws, and the whole batch
-                                    // goes to the catch without clearing the list.
-                                    getThreadByPort(s).stop = true;
+                                    st.stop = true;
                                     while (st.running)
                                     {
                                         Console.Write(".");

@@ -283,12 +283,14 @@ namespace VCOM_Server
 			_lsnr.BeginAcceptSocket(new AsyncCallback(DoAcceptTcpClientCallbackOnUdp), _autData);
 
 			// A timeout is not treated as an error; the unconnected placeholder socket is then
-			// detected below.
+			// detected and closed below.
 			tcpClientConnected.WaitOne(15000,true);
 			// Stopping the listener cancels a still-pending accept; its callback then throws and
 			// only logs the error.
 			_lsnr.Stop();
 			UDPACKWaitTimer.Stop();
+			if (_autData._TcpSocket != TCPsocket)
+				TCPsocket.Close();
 			TCPsocket = _autData._TcpSocket;
 			}
 			catch (Exception e)
@@ -306,6 +308,7 @@ namespace VCOM_Server
 			if (!TCPsocket.Connected)
 			{
 				log.Info("No tcp socket for this udp connection request available, maybe syn wasn't sent in time");
+				TCPsocket.Close();
 				return;
 			}
 			pPort.acceptTCP(TCPsocket);

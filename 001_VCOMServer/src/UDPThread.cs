@@ -129,16 +129,22 @@ namespace VCOM_Server
                         {
                             if (returnData.Equals(strNewCommit))
                             {
-                                VcomPort.fOutgoingTcpConnAllowed = true;
+                                foreach (VcomPort _dialPort in VcomPort.htVcomPorts.Values)
+                                {
+                                    if (_RemoteipEndPoint.Equals(_dialPort.dialTarget))
+                                    {
+                                        _dialPort.fOutgoingTcpConnAllowed = true;
+                                    }
+                                }
                                 log.Info("Correct UDP commit for UDP request of outgoing TCP connection received, sending SYN now...");
                             }
                             else
                             {                                                                        
                                 // request of incoming connection(either TCPserver-Mode or PASSIVECONNECT=OFF), do reverse dial
-                                VcomPort.fOutgoingTcpConnAllowed = false;
                                 VcomPort _connPort = VcomPort.getPortByID(returnData, false);
                                 if (_connPort != null)
                                 {
+                                    _connPort.fOutgoingTcpConnAllowed = false;
                                     if (!_connPort.fAllowTcpOnClosedPort && !_connPort.IsOpened)
                                     {
                                         // do not allow incoming connections on a closed port
@@ -233,7 +239,7 @@ namespace VCOM_Server
                 }
                 else
                 {
-                    log.Debug("Error at sending out Udp datagram for initiating an outgoing tcp connection. ", ex);
+                    log.Error("Error at sending out Udp datagram for initiating an outgoing tcp connection. ", ex);
                 }
             }
         }

@@ -8,6 +8,7 @@ using System.Threading;
 using VSPortLib;
 
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace VCOM_Server
@@ -33,14 +34,15 @@ namespace VCOM_Server
         public ATParser _atP;
         public bool fAuthenticatedByTCP;
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
-        public static bool fOutgoingTcpConnAllowed = false;
+        public bool fOutgoingTcpConnAllowed = false;
+        internal IPEndPoint dialTarget;                      // Target of the dial in progress, whose UDP commit sets fOutgoingTcpConnAllowed
         public static Dictionary<string, VcomPort> htVcomPorts = new Dictionary<string, VcomPort>();
         private static VComAppSettings appSet = new VComAppSettings();
         public int iSerialReadDelay;          // Serial input readtimeout set after characters from comport in msec, postpones any reading on TCP Socket
         public int iTcpReadDelay;             // Time to delay reading from Socket for TCP-Window has been read - should be set according to Serial-Baud
         
         private Socket _mSocket;
-        private static Stopwatch _udp2tcpStopwatch;
+        private Stopwatch _udp2tcpStopwatch;
         private DateTime dtTimeOfLastSerialChar;
 
         private bool fIsPortOpened;
@@ -132,28 +134,28 @@ namespace VCOM_Server
             IPAddress _ipAdress;
             int iPort = 0;
             
-            strIP = strAutoDialTarget.Substring(strAutoDialTarget.LastIndexOf(":") + 1, (strAutoDialTarget.Length - (strAutoDialTarget.LastIndexOf(":") + 1)));
-            if (strAutoDialTarget.IndexOf("'") >= 0)
-            {
-                strHostname = strAutoDialTarget.Substring(strAutoDialTarget.IndexOf("'") + 1);
-                strHostname = strHostname.Remove(strHostname.LastIndexOf("'"));
-                log.Info(Name + ". Performing DNS resolve for: " + strHostname);
-                _ipAdress = Dns.GetHostAddresses(strHostname)[0];
-            }
-            else
-            {
-                strHostname = strAutoDialTarget.Substring(strAutoDialTarget.IndexOfAny(Encoding.Unicode.GetChars(Encoding.Unicode.GetBytes("0123456789"))));
-                strHostname = strHostname.Remove(strHostname.LastIndexOf(":"));
-                _ipAdress = IPAddress.Parse(strHostname);
-            }
-            iPort = int.Parse(strIP);
-            strAutoDialIP = _ipAdress.ToString();
-            strAutoDialPort = iPort.ToString();
-            
-            log.Info(Name + ". Dialing: " + _ipAdress.ToString() + ":" + strIP);
-
             try
             {
+                strIP = strAutoDialTarget.Substring(strAutoDialTarget.LastIndexOf(":") + 1, (strAutoDialTarget.Length - (strAutoDialTarget.LastIndexOf(":") + 1)));
+                if (strAutoDialTarget.IndexOf("'") >= 0)
+                {
+                    strHostname = strAutoDialTarget.Substring(strAutoDialTarget.IndexOf("'") + 1);
+                    strHostname = strHostname.Remove(strHostname.LastIndexOf("'"));
+                    log.Info(Name + ". Performing DNS resolve for: " + strHostname);
+                    _ipAdress = Dns.GetHostAddresses(strHostname).First(a => a.AddressFamily == AddressFamily.InterNetwork);
+                }
+                else
+                {
+                    strHostname = strAutoDialTarget.Substring(strAutoDialTarget.IndexOfAny(Encoding.Unicode.GetChars(Encoding.Unicode.GetBytes("0123456789"))));
+                    strHostname = strHostname.Remove(strHostname.LastIndexOf(":"));
+                    _ipAdress = IPAddress.Parse(strHostname);
+                }
+                iPort = int.Parse(strIP);
+                strAutoDialIP = _ipAdress.ToString();
+                strAutoDialPort = iPort.ToString();
+            
+                log.Info(Name + ". Dialing: " + _ipAdress.ToString() + ":" + strIP);
+
                 _mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 // Launches thread for blockingmode 'Connect' on TCP-Socket
                 Thread _tcpThread = new Thread(doConnect);
@@ -176,6 +178,7 @@ namespace VCOM_Server
                 this.fDialOutInProgress = true;
                 IpData _ipd = pIpd as IpData;
                 IPEndPoint _ipe = new IPEndPoint(_ipd.ipAdress, _ipd.iPort);
+                DateTime dtDialStart = DateTime.Now;
                 bool fOutgoingCallQueued = true;                  // Used if UDPhandshake doesnt happen at the time the guy on the remote side listens...
                 if (_udp2tcpStopwatch == null)
                 {
@@ -184,6 +187,7 @@ namespace VCOM_Server
                 System.Threading.Thread.Sleep(20);
                 
                 // Send UDP-Handshake with receiving UDP-Port
+                dialTarget = _ipe;
                 UDPThread.SendUdpInitiateConnect(_ipe);
                 _udp2tcpStopwatch.Reset();
                 _udp2tcpStopwatch.Start();
@@ -191,9 +195,9 @@ namespace VCOM_Server
                 {
                     
                     _udp2tcpStopwatch.Start();
-                    if (dtTimeOfLastSerialChar == System.DateTime.Now)
+                    if (dtTimeOfLastSerialChar > dtDialStart)
                     {
-                        // We received no RX-Character on serial - it must be a keyabort!
+                        // A character came in on serial while dialing - it must be a keyabort!
                         log.Info("KeyAbort");
                         _atP.resetATstring();
                         this.PurgeQueue();
@@ -224,6 +228,7 @@ namespace VCOM_Server
                     connectToTCP(_ipd.ipAdress, _ipd.iPort);              // Ok, we couldn't get the UDP handshake done, but we are lovely optmist we shall give it a try
                 }
                 fOutgoingTcpConnAllowed = false;                          // for next outgoing call...
+                dialTarget = null;
                 this.fDialOutInProgress = false;
                 if (log.IsDebugEnabled)
                 {
@@ -358,7 +363,7 @@ namespace VCOM_Server
         /// </summary> 
         public static void resetBus()
         {
-            if (getAnyPort().ResetBus())
+            if (getAnyPort() != null && getAnyPort().ResetBus())
             {
                 log.Info("ResetBus suceeded!");
                 return;
@@ -430,6 +435,10 @@ namespace VCOM_Server
             try
             {
                 StringBuilder _strTmp = new StringBuilder();
+                if (_mSocket != null && !_mSocket.Connected)
+                {
+                    _mSocket.Close();                                     // never connected, e.g. the one from prepareConnect
+                }
                 _mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 _strTmp.AppendFormat("{0},{1},{2}", _mSocket.GetHashCode(), pIP, pPort);
                 log.Info(_strTmp.ToString());
@@ -445,6 +454,7 @@ namespace VCOM_Server
             catch (Exception ex)
             {
                 log.Info(Name + ". Exception occured at connecting to a TCP Host " + ex.Message);
+                _mSocket.Close();
                 if (_atP.fInCommandmode && targetIP == "")
                 {
                     this.writeMessageCR("NO CARRIER", false);

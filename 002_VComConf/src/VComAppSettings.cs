@@ -194,10 +194,10 @@ namespace VComConf
 				for(int j = 0; j < i; ++j)
 				{
 					if (Get_com_name(i) == Get_com_name(j)) // Compares com_name
-						if (!tResult.Contains(Get_com_name(i)))
+						if (!(tResult + "\n").Contains("\n\t" + Get_com_name(i) + "\n"))
 							tResult += "\n\t" + Get_com_name(i);
 					if (Get_com_id(i) == Get_com_id(j)) // Compares com_id
-						if ( !tResult.Contains(Get_com_name(i)))
+						if (!(tResult + "\n").Contains("\n\t" + Get_com_name(i) + "\n"))
 							tResult += "\n\t" + Get_com_name(i);
 				}
 			return tResult;

@@ -331,6 +331,9 @@ namespace VComConf
 						catch (Exception e2) {
 							fStatus = Resources.RemotingServerUnreachable;
 							tvComList.Nodes.Clear();
+							// Later ports are not added either, so no node stands at another
+							// port's index.
+							break;
 						}
 						comNode.Nodes.Add(Resources.ConnectedTo +fStatus);
 						
@@ -714,16 +717,18 @@ namespace VComConf
                 //Starte den Dienst
                 RemoteServiceController.Refresh();
 				// Only a stopped service is started. The form stays disabled while the status is
-				// polled every 100 ms until it reads Running.
+				// polled every 100 ms until it reads Running, or Stopped when the start failed.
 				if(RemoteServiceController.Status == ServiceControllerStatus.Stopped)
 				{
 					RemoteServiceController.Start();
 					this.Enabled = false;
-					while(RemoteServiceController.Status != ServiceControllerStatus.Running)
+					while(RemoteServiceController.Status != ServiceControllerStatus.Running && RemoteServiceController.Status != ServiceControllerStatus.Stopped)
 					{
 						System.Threading.Thread.Sleep(100);
                         RemoteServiceController.Refresh();
 					}
+					if(RemoteServiceController.Status != ServiceControllerStatus.Running)
+						throw new Exception(Resources.ServiceStopped);
 					// The restarted service needs a fresh channel and proxy before its settings
 					// can be reloaded.
 					setupRemoting();
@@ -961,11 +966,10 @@ namespace VComConf
                 foreach(string ts in tLogLines)
                 {
                     int testInt = 0;
-                    // Only lines whose first four characters parse as a number from 1901 to 2999
-                    // are shown. A line shorter than four characters makes Substring throw, and so
-                    // does an accepted line shorter than 68 characters; the callers catch and
-                    // report it.
-                    int.TryParse(ts.Substring(0,4),out testInt);
+                    // Only lines of 68 characters or more whose first four characters parse as a
+                    // number from 1901 to 2999 are shown.
+                    if(ts.Length >= 68)
+                        int.TryParse(ts.Substring(0,4),out testInt);
                     if(testInt < 3000 && testInt > 1900) //Ignore invalid lines
                     {
 
@@ -1088,9 +1092,22 @@ namespace VComConf
 			save_ExportLog.FileName = DateTime.Now.ToString().Replace(":","").Replace(".","").Replace(" ","-");
 			if(save_ExportLog.ShowDialog() == DialogResult.OK)
             {
-                StreamWriter sw = new StreamWriter(save_ExportLog.FileName, false);
-                sw.Write(_remRef.r_readLogFile());
-                sw.Close();
+                try
+                {
+                    StreamWriter sw = new StreamWriter(save_ExportLog.FileName, false);
+                    try
+                    {
+                        sw.Write(_remRef.r_readLogFile());
+                    }
+                    finally
+                    {
+                        sw.Close();
+                    }
+                }
+                catch (Exception eLog)
+                {
+                    DisplayError(eLog.Message, 5);
+                }
             }
 		}
 
@@ -1231,15 +1248,18 @@ namespace VComConf
 
 		private void bgwServerRestart_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
-			// This runs on the UI thread after the worker ends, whether or not it threw, and turns
-			// both auto refresh boxes back on.
+			// This runs on the UI thread after the worker ends, whether or not it threw, turns
+			// both auto refresh boxes back on and shows the error the worker threw.
 			fRestartInProgress = false;
 			this.Enabled = true;
 			picError.Visible = false;
 			lblError.Text = "";
 			chkLogAutoRefresh.Checked = true;
 			chkRemotingAutoRefresh.Checked = true;
-
+			if(e.Error != null)
+			{
+				DisplayError(e.Error.Message, 5);
+			}
 		}
 
 
@@ -1251,7 +1271,7 @@ namespace VComConf
 		private void restartNTService()
 		{
 			// Progress climbs in steps of 10 up to 50 while the service stops and up to 70 while
-			// it starts, then jumps to 100 once it is Running.
+			// it starts, then jumps to 100 once it is Running; a start that ends Stopped throws.
 			RemoteServiceController.Stop();
 			while(RemoteServiceController.Status != ServiceControllerStatus.Stopped)
 			{
@@ -1267,7 +1287,7 @@ namespace VComConf
 				}
 			}
 			RemoteServiceController.Start();
-			while(RemoteServiceController.Status != ServiceControllerStatus.Running)
+			while(RemoteServiceController.Status != ServiceControllerStatus.Running && RemoteServiceController.Status != ServiceControllerStatus.Stopped)
 			{
 				//Status aktualisieren und 10 Millisekunden warten
 				RemoteServiceController.Refresh();
@@ -1279,6 +1299,8 @@ namespace VComConf
 					bgwServerRestart.ReportProgress(progressBarRestart.Value + 10);
 				}
 			}
+			if(RemoteServiceController.Status != ServiceControllerStatus.Running)
+				throw new Exception(Resources.ServiceStopped);
 			
 			bgwServerRestart.ReportProgress(100); //Set Progressbar to 100%
 			timer_BlinkError.Enabled = false;
@@ -1403,8 +1425,14 @@ namespace VComConf
                 try
                 {
                     StreamWriter sw = new StreamWriter(save_ExportSettings.FileName,false);
-                    sw.Write(_remRef.r_readConfigFile());
-                    sw.Close();
+                    try
+                    {
+                        sw.Write(_remRef.r_readConfigFile());
+                    }
+                    finally
+                    {
+                        sw.Close();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -1419,9 +1447,22 @@ namespace VComConf
             save_ExportLog.FileName = DateTime.Now.ToString().Replace(":", "").Replace(".", "").Replace(" ", "-");
             if (save_ExportLog.ShowDialog() == DialogResult.OK)
             {
-                StreamWriter sw = new StreamWriter(save_ExportLog.FileName, false);
-                sw.Write(_remRef.r_readLogFile());
-                sw.Close();
+                try
+                {
+                    StreamWriter sw = new StreamWriter(save_ExportLog.FileName, false);
+                    try
+                    {
+                        sw.Write(_remRef.r_readLogFile());
+                    }
+                    finally
+                    {
+                        sw.Close();
+                    }
+                }
+                catch (Exception ex)
+                {
+                    DisplayError(ex.Message, 5);
+                }
             }
         }
 

@@ -65,6 +65,11 @@ namespace VcomConfigInit
                 
                 Console.WriteLine(ex.Message);
             }
+            finally
+            {
+                if (input != null)
+                    input.Close();
+            }
         }
 
         /// <summary>
@@ -136,7 +141,7 @@ namespace VcomConfigInit
                 {
                     XmlNode node = null;
                     // The value is written into the first child of the setting element; a missing
-                    // node or child is silently ignored.
+                    // node or child is printed and passed on, so neither file is saved.
                     node = pDoc.SelectSingleNode("configuration/userSettings/VComConf.Properties.Settings/setting[@name='RemotingPort']");
                     node.FirstChild.InnerText = pPortNr;
                 }
@@ -145,8 +150,10 @@ namespace VcomConfigInit
                     Console.WriteLine("Keine gueltige Remote Port Nr");
                 }
             }
-            catch
-            { 
+            catch (Exception ex)
+            {
+                Console.WriteLine("Error setting Remoting Port of GUI, " + ex.Message);
+                throw;
             }
         }
     }

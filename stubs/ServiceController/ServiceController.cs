@@ -4,7 +4,8 @@
 // in the server's folder: VCOM_SERVICE_DIR (environment; default the server's build folder
 // beside this program's, ../../../001_VCOMServer/bin/Debug) with the lock file
 // VCOM_SERVICE_LOCK (default vcom.lock in that folder). Status is Stopped while no live process
-// is named in the lock file, StartPending until that process has logged that OnStart finished
+// is named in the lock file and none that Start began still lives (StartPending from Start on, as
+// the control manager reports), StartPending until that process has logged that OnStart finished
 // (only log lines stamped no earlier than the lock file, which mono-service writes before
 // OnStart, count), then Running, and StopPending after Stop until the process has gone.
 using System.Diagnostics;
@@ -28,6 +29,8 @@ namespace System.ServiceProcess
         bool stopRequested;
         /// <summary>The service process already seen to have finished OnStart</summary>
         int runningPid;
+        /// <summary>The process Start began</summary>
+        Process started;
 
         public static string ServiceDirectory
         {
@@ -70,6 +73,8 @@ namespace System.ServiceProcess
                 int pid = ServicePid();
                 if (pid == 0)
                 {
+                    if (started != null && !started.HasExited)
+                        return stopRequested ? ServiceControllerStatus.StopPending : ServiceControllerStatus.StartPending;
                     stopRequested = false;
                     return ServiceControllerStatus.Stopped;
                 }
@@ -112,7 +117,7 @@ namespace System.ServiceProcess
             psi.WorkingDirectory = dir;
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             stopRequested = false;
-            Process.Start(psi);
+            started = Process.Start(psi);
         }
 
         public void Stop()

@@ -196,7 +196,7 @@ namespace VCom.Tests
 
     /// <summary>
     /// A TCP host on this machine that a port dials: it answers the server's UDP handshake with
-    /// the commit datagram and accepts one TCP connection.
+    /// the commit datagram (unless told not to) and accepts one TCP connection.
     /// </summary>
     public class Peer : IDisposable
     {
@@ -204,7 +204,7 @@ namespace VCom.Tests
         readonly TcpListener listener;
         readonly UdpClient udp;
 
-        public Peer(int pPort)
+        public Peer(int pPort, bool pAnswerUdp = true)
         {
             Port = pPort;
             listener = new TcpListener(IPAddress.Loopback, pPort);
@@ -225,7 +225,8 @@ namespace VCom.Tests
                 catch (Exception) { }
             });
             t.IsBackground = true;
-            t.Start();
+            if (pAnswerUdp)
+                t.Start();
         }
 
         public SerialApp Accept(int pMs = 15000)

@@ -119,6 +119,39 @@ namespace VCom.Tests
             {
                 Assert.Contains("NO CARRIER", app.Command("ATD127.0.0.1\r", "NO CARRIER"));
                 Assert.Contains("NO CARRIER", app.Command("ATD\"localhost\":" + (server.TcpPort + 3) + "\r", "NO CARRIER", 15000));
+                // a host name holding "ath" is dialled; an unknown host or a port that is no number gives NO CARRIER
+                Assert.Contains("NO CARRIER", app.Command("ATD\"nopath.invalid\":" + (server.TcpPort + 3) + "\r", "NO CARRIER"));
+                Assert.Contains("NO CARRIER", app.Command("ATD127.0.0.1:x\r", "NO CARRIER"));
+
+                // a key typed while the call waits for the UDP answer aborts it
+                using (Peer silent = new Peer(server.TcpPort + 6, false))
+                {
+                    app.Send("ATD127.0.0.1:" + silent.Port + "\r");
+                    Thread.Sleep(1500);
+                    Assert.Contains("NO CARRIER", app.Command("x", "NO CARRIER"));
+                    Assert.Null(silent.Accept(10000));
+                }
+            }
+        }
+
+        [Fact]
+        public void EachDialWaitsForItsOwnTargetsUdpAnswer()
+        {
+            using (ServerProcess server = new ServerProcess().StartConsole())
+            using (Peer silent = new Peer(server.TcpPort + 6, false))
+            using (Peer peer = new Peer(server.TcpPort + 2))
+            using (SerialApp app6 = server.Open(6))
+            using (SerialApp app5 = server.Open(5))
+            {
+                System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+                app6.Send("ATD127.0.0.1:" + silent.Port + "\r");
+                Thread.Sleep(3000);
+                // the answer of COM5's target lets COM5 connect at once, and not COM6
+                Assert.Contains("CONNECT", app5.Command("ATD127.0.0.1:" + peer.Port + "\r", "CONNECT 9600\r\n", 3000));
+                Assert.NotNull(peer.Accept(1000));
+                // COM6 connects without an answer once its own 10 s are up
+                Assert.NotNull(silent.Accept(12000));
+                Assert.InRange(sw.ElapsedMilliseconds, 9500, 12500);
             }
         }
 
@@ -151,6 +184,19 @@ namespace VCom.Tests
                 Assert.True(server.WaitFor("ProcessMemory", 3000, from));
                 Assert.DoesNotContain("assigned to: COM5", server.Output.Substring(from));
                 app.Dispose();
+
+                // with AT&D0 the connection outlives the port; data for it waits for RTS, and kill still ends it
+                app = server.Open(5);
+                app.Command("AT&D0\r");
+                Assert.Contains("CONNECT", app.Command("ATD127.0.0.1:" + peer.Port + "\r", "CONNECT 9600\r\n", 15000));
+                remote = peer.Accept();
+                app.Dispose();
+                Thread.Sleep(500);
+                remote.Send("while closed");
+                Thread.Sleep(500);
+                server.Type("kill");
+                remote.ReadUntil("never", 3000);
+                Assert.True(remote.Closed);
             }
         }
 
@@ -216,7 +262,8 @@ namespace VCom.Tests
             using (ServerProcess server = new ServerProcess())
             using (Peer peer = new Peer(server.TcpPort + 5))
             {
-                File.WriteAllText(server.ConfFile, server.Conf(server.TcpPort, "<port name=\"COM7\" id=\"VC7\" autodial=\"'localhost':" + peer.Port + "\" connonclosedport=\"true\" disconnonclosedport=\"false\" keeptcpwhenconnected=\"false\" cmdmonincomingconn=\"false\" leasedline=\"true\" keepalive=\"false\" />", false));
+                File.WriteAllText(server.ConfFile, server.Conf(server.TcpPort, "<port name=\"COM7\" id=\"VC7\" autodial=\"'localhost':" + peer.Port + "\" connonclosedport=\"true\" disconnonclosedport=\"false\" keeptcpwhenconnected=\"false\" cmdmonincomingconn=\"false\" leasedline=\"true\" keepalive=\"false\" />" +
+                    "<port name=\"COM8\" id=\"VC8\" autodial=\"'localhost':x\" connonclosedport=\"true\" disconnonclosedport=\"false\" keeptcpwhenconnected=\"false\" cmdmonincomingconn=\"false\" leasedline=\"true\" keepalive=\"false\" />", false));
                 server.StartConsole();
                 SerialApp app = server.Open(7);
                 Assert.Contains("CONNECT", app.ReadUntil("CONNECT 9600\r\n", 15000));
@@ -225,6 +272,14 @@ namespace VCom.Tests
                 Assert.Contains("first", app.ReadUntil("first"));
                 remote.Dispose();
                 Assert.NotNull(peer.Accept(20000));
+
+                // a target that can't be dialled is tried again and again, and the server stays up
+                using (SerialApp app8 = server.Open(8))
+                {
+                    Thread.Sleep(5000);
+                    Assert.False(server.Process.HasExited);
+                    Assert.Contains("OK", app8.Command("AT\r"));
+                }
             }
         }
 

@@ -132,8 +132,17 @@ namespace VCom.Tests
                     Assert.Equal("COM already exists", ((Label)Field(form, "lblError")).Text);
                     Call(form, "btnDelCom_Click");
                     Assert.Equal(2, settings.ComCount);
+
+                    // save and restart with no service to restart: the worker's error is shown
+                    Environment.SetEnvironmentVariable("VCOM_SERVICE_DIR", server.Dir);
+                    Call(form, "saveToolStripMenuItem_Click");
+                    Assert.True(PumpUntil(() => ((Label)Field(form, "lblError")).Text.Contains("not running"), 10000));
                 }
-                finally { Close(form); }
+                finally
+                {
+                    Close(form);
+                    Environment.SetEnvironmentVariable("VCOM_SERVICE_DIR", null);
+                }
             }
         }
 
@@ -212,6 +221,7 @@ namespace VCom.Tests
                 }
 
                 DataGridView grid = (DataGridView)Field(form, "dgvLog2");
+                File.AppendAllText(Path.Combine(server.Dir, "logfile.txt"), "\r\n\r\n");
                 Call(form, "btnLogShow_Click");
                 Assert.True(grid.Rows.Count > 5);
                 Assert.Equal("INFO", grid.Rows[0].Cells["Level"].Value);
@@ -227,6 +237,12 @@ namespace VCom.Tests
                 Call(form, "btnServiceStop_Click");
                 Assert.True(PumpUntil(() => service.Status == ServiceControllerStatus.Stopped, 10000));
                 Assert.True(PumpUntil(() => ((Label)Field(form, "lblServiceStatus")).Text == "Stopped", 3000));
+
+                // a service that fails to start leaves the window usable and says so
+                Environment.SetEnvironmentVariable("VCOM_SERVICE_DIR", Directory.CreateDirectory(Path.Combine(server.Dir, "empty")).FullName);
+                Call(form, "btnServiceStart_Click");
+                Assert.True(form.Enabled);
+                Assert.Equal("Service stopped", ((Label)Field(form, "lblError")).Text);
             }
             finally
             {
