@@ -1087,28 +1087,7 @@ namespace VComConf
 
 		private void btnLogSave_Click(object sender, EventArgs e)
 		{
-			// The name comes from the current culture's date format, with ':' and '.' removed and
-			// spaces turned into '-'. Any other separators stay as they are.
-			save_ExportLog.FileName = DateTime.Now.ToString().Replace(":","").Replace(".","").Replace(" ","-");
-			if(save_ExportLog.ShowDialog() == DialogResult.OK)
-            {
-                try
-                {
-                    StreamWriter sw = new StreamWriter(save_ExportLog.FileName, false);
-                    try
-                    {
-                        sw.Write(_remRef.r_readLogFile());
-                    }
-                    finally
-                    {
-                        sw.Close();
-                    }
-                }
-                catch (Exception eLog)
-                {
-                    DisplayError(eLog.Message, 5);
-                }
-            }
+			saveLogfileToolStripMenuItem_Click(sender, e);
 		}
 
 		private void timer_AutoStatus_Tick(object sender, EventArgs e)
@@ -1444,6 +1423,8 @@ namespace VComConf
         private void saveLogfileToolStripMenuItem_Click(object sender, EventArgs e)
         {
             //Save to disk
+            // The name comes from the current culture's date format, with ':' and '.' removed and
+            // spaces turned into '-'. Any other separators stay as they are.
             save_ExportLog.FileName = DateTime.Now.ToString().Replace(":", "").Replace(".", "").Replace(" ", "-");
             if (save_ExportLog.ShowDialog() == DialogResult.OK)
             {
