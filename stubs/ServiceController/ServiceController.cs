@@ -2,7 +2,7 @@
 // place of the framework's, standing in for the Windows service control manager (a host this
 // machine lacks). The service is VCOMServer run by mono-service from a copy of mono-service.exe
 // in the server's folder: VCOM_SERVICE_DIR (environment; default the server's build folder
-// beside this program's, ../../../001_VCOMServer/bin/Debug) with the lock file
+// beside this program's, ../../../VCOMServer/bin/Debug) with the lock file
 // VCOM_SERVICE_LOCK (default vcom.lock in that folder). Status is Stopped while no live process
 // is named in the lock file and none that Start began still lives (StartPending from Start on, as
 // the control manager reports), StartPending until that process has logged that OnStart finished
@@ -38,7 +38,7 @@ namespace System.ServiceProcess
             {
                 string dir = Environment.GetEnvironmentVariable("VCOM_SERVICE_DIR");
                 if (String.IsNullOrEmpty(dir))
-                    dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "001_VCOMServer", "bin", "Debug");
+                    dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "VCOMServer", "bin", "Debug");
                 return Path.GetFullPath(dir);
             }
         }
