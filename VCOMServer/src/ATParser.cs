@@ -74,8 +74,6 @@ namespace VCOM_Server
         /// </summary>
         public void checkCommandmode(ref byte[] pBuff)
         {
-            byte[] pByteBuffer = pBuff;
-
             // Stopped before reading so the elapsed gap stays fixed for all the checks below.
             _mStopWatch.Stop();
 
@@ -104,16 +102,16 @@ namespace VCOM_Server
 
                     // Multi-byte reads are handled as a whole string. A single byte falls through
                     // to the per-character path below.
-                    if (pByteBuffer.Length > 1 && _mStopWatch.ElapsedMilliseconds < iEscapeCharTimeout * 1000) //Library errors if one single escape char was received
+                    if (pBuff.Length > 1 && _mStopWatch.ElapsedMilliseconds < iEscapeCharTimeout * 1000) //Library errors if one single escape char was received
                     {
-                        string strEsc = Encoding.ASCII.GetString(pByteBuffer);
+                        string strEsc = Encoding.ASCII.GetString(pBuff);
                         if (log.IsDebugEnabled)
                             log.Debug("Check if Escape will be initiated from machine...");
                         //Check for enhanced escape commands
                         if (strEsc.StartsWith(strEscapeChar))
                         {
                             //Only escape without AT command
-                            if (strEsc.Length == 3)
+                            if (strEsc.Length == strEscapeChar.Length)
                             {
                                 if (log.IsDebugEnabled)
                                     log.Debug("Escape sequence recognized!");
@@ -126,7 +124,7 @@ namespace VCOM_Server
                                 _mPort.writeMessageCR("OK", false);
                             }
                             //Only one single addional AT command or more
-                            else if (strEsc.Substring(3).ToUpper().StartsWith(AT_COMMAND))
+                            else if (strEsc.Substring(strEscapeChar.Length).ToUpper().StartsWith(AT_COMMAND))
                             {
                                 if (log.IsDebugEnabled)
                                     log.Debug("Escape sequence recognized!");
@@ -136,7 +134,7 @@ namespace VCOM_Server
                                 fSecEsc = false;
                                 fThirdEsc = false;
                                 strATCmd = "";
-                                strEsc = strEsc.Substring(3);
+                                strEsc = strEsc.Substring(strEscapeChar.Length);
                                 log.Info("Processing Inline AT-Command: " + strEsc);
                                 byte[] btArray = Encoding.ASCII.GetBytes(strEsc);
                                 processATcmd(ref btArray);
@@ -169,19 +167,19 @@ namespace VCOM_Server
                     }
                     #endregion
                     //Handling of a Singleescape
-                    if (pByteBuffer.Length == 1)
+                    if (pBuff.Length == 1)
                     {
                         // Strips the high bit so a '+' sent with parity set (0xAB) still reads as
                         // '+'.
-                        byte[] pMask = new byte[1] { Convert.ToByte(0x7F) };
-                        pMask[0] = Convert.ToByte(Convert.ToByte(pBuff[0]) & pMask[0]);
+                        byte[] pMask = new byte[1] { 0x7F };
+                        pMask[0] = Convert.ToByte(pBuff[0] & pMask[0]);
 
                         cEsc = Encoding.ASCII.GetChars(pMask)[0];
 
                         if (cEsc == '+' && _mStopWatch.ElapsedMilliseconds < iEscapeCharTimeout * 1000)
                         {
                             if (log.IsDebugEnabled)
-                                log.Debug("Escape char = " + cEsc + "(0x" + pByteBuffer[0] + ")");
+                                log.Debug("Escape char = " + cEsc + "(0x" + pBuff[0] + ")");
 
                             if (fFirstEsc == false)
                                 fFirstEsc = true;
@@ -222,7 +220,7 @@ namespace VCOM_Server
             //fInCommandmode==true
             else
             {
-                processATcmd(ref pByteBuffer);
+                processATcmd(ref pBuff);
 
             }
 
@@ -432,7 +430,7 @@ namespace VCOM_Server
                             }
                             else
                             {
-                                strIP = pCmd.Substring(pCmd.IndexOfAny(Encoding.Unicode.GetChars(Encoding.Unicode.GetBytes("0123456789"))));
+                                strIP = pCmd.Substring(pCmd.IndexOfAny("0123456789".ToCharArray()));
                                 strIP = strIP.Remove(strIP.LastIndexOf(":"));
                                 address = System.Net.IPAddress.Parse(strIP);
                             }

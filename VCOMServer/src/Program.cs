@@ -12,7 +12,7 @@ namespace VCOM_Server
     {
         private static bool fStop = false;
         internal static bool fRestart = false;
-        private static Thread th;
+        private static Thread thKillThreads;
         private static readonly log4net.ILog log = log4net.LogManager.GetLogger(System.Reflection.MethodBase.GetCurrentMethod().DeclaringType);
         private static System.Threading.EventWaitHandle ewhServerThreadKilled = new System.Threading.EventWaitHandle(false, EventResetMode.AutoReset, "Local\\ServerThreadKilled"); // this references an OS-Synchronisation event for pausing threads until this event is released
         private static RemotingServer rs;
@@ -42,10 +42,10 @@ namespace VCOM_Server
                 VcomPort.buildConfiguredPorts();
                 VcomPort.resetBus();
                 VcomPort.createPorts();
-                if (th == null)
+                if (thKillThreads == null)
                 {
-                    th = new Thread(Run);
-                    th.Start();
+                    thKillThreads = new Thread(Run);
+                    thKillThreads.Start();
                 }
                 if (thu == null && Boolean.Parse(appSet.udp_check) == true)
                 {
@@ -95,10 +95,10 @@ namespace VCOM_Server
         {
             fStop = true;
             ewhServerThreadKilled.Set();
-            if (th != null)
+            if (thKillThreads != null)
             {
-                th.Join();
-                th = null;
+                thKillThreads.Join();
+                thKillThreads = null;
             }
             ServerThread.killAllThreads();
             if (tcpl != null)
@@ -214,16 +214,13 @@ namespace VCOM_Server
         /// <param name="pFilename">Name of the file</param>
         public static string readFile(string pFilename)
         {
-            string _exepath = Application.ExecutablePath;
             string _path = Path.GetDirectoryName(Application.ExecutablePath);
-            string _filename = pFilename;
             try
             {
-                StreamReader _sr = new StreamReader(_path + @"\" + _filename);
-                StringBuilder _out = new StringBuilder();
-                _out.Append(_sr.ReadToEnd());
+                StreamReader _sr = new StreamReader(_path + @"\" + pFilename);
+                string _out = _sr.ReadToEnd();
                 _sr.Close();
-                return _out.ToString();
+                return _out;
             }
             catch(Exception ex)
             {
@@ -266,17 +263,17 @@ namespace VCOM_Server
         private static void moveConfigFile()
         {
             string strCfg = getApplicationFilePath() + "\\VcomServer.conf";
-            string strCfg_old = strCfg + "_tmp";
+            string strCfg_tmp = strCfg + "_tmp";
             try
             {
                 if (File.Exists(strCfg))
                 {
-                    if (File.Exists(strCfg_old))
+                    if (File.Exists(strCfg_tmp))
                     {
-                        if (File.GetLastWriteTime(strCfg) < File.GetLastWriteTime(strCfg_old))
+                        if (File.GetLastWriteTime(strCfg) < File.GetLastWriteTime(strCfg_tmp))
                         {
                             File.Copy(strCfg, strCfg + "_old", true);
-                            File.Copy(strCfg_old, strCfg, true);
+                            File.Copy(strCfg_tmp, strCfg, true);
                             log.Info("New configuration file initialized");
                         }
                         else
@@ -315,13 +312,11 @@ namespace VCOM_Server
         private static int getProcessSpeed()
         {
             System.Management.ManagementObject _mo = new System.Management.ManagementObject("Win32_Processor.DeviceID='CPU0'");
-            uint _u = 0;
             int _currentClockSpeed = 0;
             try
             {
 
-                _u = (uint)_mo["CurrentClockSpeed"];
-                _currentClockSpeed = Convert.ToInt32(_u);
+                _currentClockSpeed = Convert.ToInt32((uint)_mo["CurrentClockSpeed"]);
             }
             catch
             {

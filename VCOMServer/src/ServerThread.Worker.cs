@@ -10,7 +10,7 @@ namespace VCOM_Server
         /// <summary>
         /// Bridges the port and the connected socket on its own thread, registered for the port
         /// </summary>
-        public ServerThread(Socket pSocket, VcomPort paxVSPortAx1)
+        public ServerThread(Socket pSocket, VcomPort pVcomPort)
         {
             appSet = new VComAppSettings();
             appSet.Load();
@@ -19,7 +19,7 @@ namespace VCOM_Server
             RX_TCPWINDOWSIZE = MAX_TCPREC_BUFFER;
             bTcpInData = new byte[MAX_TCPREC_BUFFER];
 
-            _vcomPort = paxVSPortAx1;
+            _vcomPort = pVcomPort;
             _strVCOM = _vcomPort.Name;
             _mSocket = pSocket;
             _mSocket.ReceiveBufferSize = RX_TCPWINDOWSIZE;
@@ -33,7 +33,7 @@ namespace VCOM_Server
             addThread(_vcomPort, this);
             _vcomPort.OnOpenClose += vcomPort_OnOpenClose;
             _vcomPort.OnDTR += vcomPort_OnDTR;
-            _vcomPort.OnRTS += vcomPort;
+            _vcomPort.OnRTS += vcomPort_OnRTS;
             _vcomPort.OnRxChar += vcomPort_OnRxChar;
             _vcomPort.OnHandFlow += vcomPort_OnHandFlow;
             _vcomPort.OnLineControl += _vcomPort_OnLineControl;
@@ -85,7 +85,7 @@ namespace VCOM_Server
             _mSocket.Close();
             _vcomPort.OnOpenClose -= vcomPort_OnOpenClose;
             _vcomPort.OnDTR -= vcomPort_OnDTR;
-            _vcomPort.OnRTS -= vcomPort;
+            _vcomPort.OnRTS -= vcomPort_OnRTS;
             _vcomPort.OnRxChar -= vcomPort_OnRxChar;
             _vcomPort.OnHandFlow -= vcomPort_OnHandFlow;
             _vcomPort.OnLineControl -= _vcomPort_OnLineControl;

@@ -84,8 +84,8 @@
             }
 
             #region Constructors
-            public ServerThread(Socket pSocket, VcomPort paxVSPortAx1,bool pCommandMode)
-                : this(pSocket,paxVSPortAx1)
+            public ServerThread(Socket pSocket, VcomPort pVcomPort,bool pCommandMode)
+                : this(pSocket,pVcomPort)
             {
                 if (pCommandMode)
                     _vcomPort._atP.fInCommandmode = true;
@@ -229,7 +229,7 @@
                                         while (maskShiftCounter > 0)
                                         {
                                             maskShiftCounter--;
-                                            if (Convert.ToBoolean(Convert.ToByte(copyByte) & 0x01))
+                                            if (Convert.ToBoolean(copyByte & 0x01))
                                             {
                                                 count++;
                                             }
@@ -324,7 +324,7 @@
             /// <summary>
             /// RTS change handler. Its flag gates TCP-to-serial writes in checkForTcpData.
             /// </summary>
-            void vcomPort(bool fRTS)
+            void vcomPort_OnRTS(bool fRTS)
             {
                 if (log.IsDebugEnabled)
                     log.Debug(strVCOM + ". RTS EVENT");

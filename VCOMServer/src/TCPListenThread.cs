@@ -193,11 +193,11 @@ namespace VCOM_Server
 								_vcPort.fAuthenticatedByTCP = true;
 								// The handover runs on its own thread, so the callback can return
 								// and release the accept loop.
-								Thread s = new Thread(new ParameterizedThreadStart(doConnect));
+								Thread thConnect = new Thread(new ParameterizedThreadStart(doConnect));
 								StData _StData = new StData();
 								_StData._socket = _TcpSocket;
 								_StData._vcport = _vcPort;
-								s.Start(_StData);
+								thConnect.Start(_StData);
 							}
 						}
 					}

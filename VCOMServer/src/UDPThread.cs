@@ -90,8 +90,8 @@ namespace VCOM_Server
                     _udpState = new UdpState();
                 }
 
-                _udpState.e = _RemoteipEndPoint;
-                _udpState.u = _udpClient;
+                _udpState.endPoint = _RemoteipEndPoint;
+                _udpState.client = _udpClient;
                 log.Info("Listening for UDP-Messages");
                 iRes = _udpClient.BeginReceive(clbRecUDP, _udpState);
                 System.Threading.Thread.Sleep(500);
@@ -120,14 +120,14 @@ namespace VCOM_Server
 
                         byte[] _answer = new byte[10];
                         Byte[] receiveBytes = _udpClient.EndReceive(ar, ref _RemoteipEndPoint);
-                        string returnData = Encoding.ASCII.GetString(receiveBytes);  
+                        string strReceived = Encoding.ASCII.GetString(receiveBytes);  
                         string strNewCommit = Encoding.ASCII.GetString(new byte[] { (byte)'Y', (byte)'E', (byte)'C', (byte)'$', (byte)'\x0006', (byte)'*'} );
 
-                        log.Info("UDP-Inbox: " + returnData + ", Remote: " + _RemoteipEndPoint.ToString());
+                        log.Info("UDP-Inbox: " + strReceived + ", Remote: " + _RemoteipEndPoint.ToString());
                         fListen = true;
-                        if (returnData.Contains("YEC"))
+                        if (strReceived.Contains("YEC"))
                         {
-                            if (returnData.Equals(strNewCommit))
+                            if (strReceived.Equals(strNewCommit))
                             {
                                 foreach (VcomPort _dialPort in VcomPort.htVcomPorts.Values)
                                 {
@@ -141,7 +141,7 @@ namespace VCOM_Server
                             else
                             {                                                                        
                                 // request of incoming connection(either TCPserver-Mode or PASSIVECONNECT=OFF), do reverse dial
-                                VcomPort _connPort = VcomPort.getPortByID(returnData, false);
+                                VcomPort _connPort = VcomPort.getPortByID(strReceived, false);
                                 if (_connPort != null)
                                 {
                                     _connPort.fOutgoingTcpConnAllowed = false;
@@ -163,15 +163,15 @@ namespace VCOM_Server
                         }                       
                     }               
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
                 if (log.IsInfoEnabled)
                 {
-                    log.Info(ex2.Message);
+                    log.Info(ex.Message);
                 }
                 else
                 {
-                    log.Error("Exception at UDP callback " + ex2.Message, ex2);
+                    log.Error("Exception at UDP callback " + ex.Message, ex);
                 }
                 fListen = true;               
             } 
@@ -223,9 +223,9 @@ namespace VCOM_Server
                     _LocalipEndPoint = new IPEndPoint(IPAddress.Any, iUDPport);
                     _udpClient = new UdpClient(_LocalipEndPoint);
                 }
-                UDPThread _dummy = UDPThread.getInstance();
+                UDPThread _udpThread = UDPThread.getInstance();
                 System.Threading.Thread.Sleep(500);
-                if (!_dummy.fRunning)
+                if (!_udpThread.fRunning)
                 {
                     log.Error("UDP Listener timed out to come up!");
                 }
@@ -246,7 +246,7 @@ namespace VCOM_Server
     }
     internal class UdpState
     {
-        internal IPEndPoint e;
-        internal UdpClient u;
+        internal IPEndPoint endPoint;
+        internal UdpClient client;
     }
 }

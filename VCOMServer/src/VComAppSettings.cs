@@ -101,21 +101,21 @@ namespace VCOM_Server
 			if (xmlNode == null)
 			{
 				// nicht existierenden Node erstellen...
-				string tIstClientPath = xPath.Substring(0, xPath.LastIndexOf("/"));
+				string tParentPath = xPath.Substring(0, xPath.LastIndexOf("/"));
 				// Example: for "vcom/configuration/app" the parent path is "vcom/configuration"
 				// and the new child is "app".
-				string tIstClientName = xPath.Substring(xPath.LastIndexOf("/") +1);
+				string tNodeName = xPath.Substring(xPath.LastIndexOf("/") +1);
 				// falls der parent Node in der Hierachie, der zu erstellenden Node auch noch nicht existiert, erstelle
 				// ihn auch erstmal rekursiv...
-				if (tIstClientPath.Contains("/"))
+				if (tParentPath.Contains("/"))
 				{
 					// Parents are created first, recursively, so the SelectSingleNode below finds
 					// them; a path with no slash left is taken to be an existing root.
-					ForceAttribute(tIstClientPath, tDefaultValue);
+					ForceAttribute(tParentPath, tDefaultValue);
 				}
 				// For an indexed path such as "port[3]" the element name would include the
 				// brackets, so only plain names can be created here.
-				xmlNode = (XmlElement)xmlData.SelectSingleNode(tIstClientPath).AppendChild(xmlData.CreateElement(tIstClientName)); 
+				xmlNode = (XmlElement)xmlData.SelectSingleNode(tParentPath).AppendChild(xmlData.CreateElement(tNodeName)); 
 			}
 
 			// falls ein Attribut angehängt ist...
@@ -148,7 +148,7 @@ namespace VCOM_Server
 		}
 		public int AddCom()
 		{
-			xmlData.SelectSingleNode("vcom/configuration").AppendChild((XmlElement)xmlData.CreateElement("port"));
+			xmlData.SelectSingleNode("vcom/configuration").AppendChild(xmlData.CreateElement("port"));
 			// Returns the 0-based index of the new port, which is always the last one. The change
 			// flag is not set here.
 			return ComCount -1;

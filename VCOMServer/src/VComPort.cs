@@ -130,13 +130,13 @@ namespace VCOM_Server
         public void prepareConnect()
         {
             string strHostname = "";
-            string strIP = "";
+            string strPort = "";
             IPAddress _ipAdress;
             int iPort = 0;
             
             try
             {
-                strIP = strAutoDialTarget.Substring(strAutoDialTarget.LastIndexOf(":") + 1, (strAutoDialTarget.Length - (strAutoDialTarget.LastIndexOf(":") + 1)));
+                strPort = strAutoDialTarget.Substring(strAutoDialTarget.LastIndexOf(":") + 1, (strAutoDialTarget.Length - (strAutoDialTarget.LastIndexOf(":") + 1)));
                 if (strAutoDialTarget.IndexOf("'") >= 0)
                 {
                     strHostname = strAutoDialTarget.Substring(strAutoDialTarget.IndexOf("'") + 1);
@@ -146,15 +146,15 @@ namespace VCOM_Server
                 }
                 else
                 {
-                    strHostname = strAutoDialTarget.Substring(strAutoDialTarget.IndexOfAny(Encoding.Unicode.GetChars(Encoding.Unicode.GetBytes("0123456789"))));
+                    strHostname = strAutoDialTarget.Substring(strAutoDialTarget.IndexOfAny("0123456789".ToCharArray()));
                     strHostname = strHostname.Remove(strHostname.LastIndexOf(":"));
                     _ipAdress = IPAddress.Parse(strHostname);
                 }
-                iPort = int.Parse(strIP);
+                iPort = int.Parse(strPort);
                 strAutoDialIP = _ipAdress.ToString();
                 strAutoDialPort = iPort.ToString();
             
-                log.Info(Name + ". Dialing: " + _ipAdress.ToString() + ":" + strIP);
+                log.Info(Name + ". Dialing: " + _ipAdress.ToString() + ":" + strPort);
 
                 _mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
                 // Launches thread for blockingmode 'Connect' on TCP-Socket
@@ -309,10 +309,10 @@ namespace VCOM_Server
         /// </summary> 
         public static VcomPort getPortByName(string pPortName)
         {
-            VcomPort _cureP;
-            if (VcomPort.htVcomPorts.TryGetValue(pPortName, out _cureP))
+            VcomPort _curPort;
+            if (VcomPort.htVcomPorts.TryGetValue(pPortName, out _curPort))
             {
-                return _cureP;
+                return _curPort;
             }
             else
             {
@@ -434,14 +434,12 @@ namespace VCOM_Server
         {
             try
             {
-                StringBuilder _strTmp = new StringBuilder();
                 if (_mSocket != null && !_mSocket.Connected)
                 {
                     _mSocket.Close();                                     // never connected, e.g. the one from prepareConnect
                 }
                 _mSocket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
-                _strTmp.AppendFormat("{0},{1},{2}", _mSocket.GetHashCode(), pIP, pPort);
-                log.Info(_strTmp.ToString());
+                log.InfoFormat("{0},{1},{2}", _mSocket.GetHashCode(), pIP, pPort);
                 ServerThread.kill(this);
                 if (!_mSocket.Connected)
                 {
