@@ -237,7 +237,6 @@ namespace VComConf
 				//Select the correct entry in the com-bombo
 				for(int i=0; i<cmbPortName.Items.Count;i++)
 				{
-					cmbPortName.Items[i].ToString();
 					// This is an exact text match against COM1..COM255. A name outside that list,
 					// such as the new-port placeholder, leaves no entry selected, because the
 					// combo was just cleared.
@@ -302,7 +301,7 @@ namespace VComConf
 				{
 					tvComList.Nodes.Clear();
 					int comCount = settings.ComCount;
-					string fStatus = "";
+					string tStatus = "";
 					
 					// Port nodes are added in settings order, so a top-level node's Index equals
 					// its settings index, which tvComList_AfterSelect relies on.
@@ -313,29 +312,29 @@ namespace VComConf
 						
 						try
 						{
-							fStatus = _remRef.r_getTcpStatus(settings.Get_com_name(i));
+							tStatus = _remRef.r_getTcpStatus(settings.Get_com_name(i));
 							// A null or empty status means no connection; otherwise the
 							// connected-since time is appended.
-							if(fStatus == null || fStatus == "")
-							{ fStatus = Resources.NotConnected;
+							if(tStatus == null || tStatus == "")
+							{ tStatus = Resources.NotConnected;
 								comNode.ForeColor = Color.Gray;
 							}
 							else 
 							{	
-								fStatus += Resources.Since;
-								fStatus += _remRef.r_getConnectedSince(settings.Get_com_name(i));
+								tStatus += Resources.Since;
+								tStatus += _remRef.r_getConnectedSince(settings.Get_com_name(i));
 								comNode.ForeColor = Color.Green;
 							}
 							
 						}
 						catch (Exception e2) {
-							fStatus = Resources.RemotingServerUnreachable;
+							tStatus = Resources.RemotingServerUnreachable;
 							tvComList.Nodes.Clear();
 							// Later ports are not added either, so no node stands at another
 							// port's index.
 							break;
 						}
-						comNode.Nodes.Add(Resources.ConnectedTo +fStatus);
+						comNode.Nodes.Add(Resources.ConnectedTo +tStatus);
 						
 					}
 					tvComList.Enabled = true;
@@ -824,12 +823,12 @@ namespace VComConf
 						}
 					}
 				}
-				catch(Exception RemRef)
+				catch(Exception eRefresh)
 				{
 					// Auto refresh is turned off after the first failure, so the error is not
 					// raised again every second.
 					chkRemotingAutoRefresh.Checked = false;
-					DisplayError(RemRef.Message,5);
+					DisplayError(eRefresh.Message,5);
 				}
 			}
 		}
@@ -962,15 +961,15 @@ namespace VComConf
                 // stays the same is not redrawn even if its text differs.
                 dgvLog2.Rows.Clear();
 
-                int z = 0;
+                int iRow = 0;
                 foreach(string ts in tLogLines)
                 {
-                    int testInt = 0;
+                    int iYear = 0;
                     // Only lines of 68 characters or more whose first four characters parse as a
                     // number from 1901 to 2999 are shown.
                     if(ts.Length >= 68)
-                        int.TryParse(ts.Substring(0,4),out testInt);
-                    if(testInt < 3000 && testInt > 1900) //Ignore invalid lines
+                        int.TryParse(ts.Substring(0,4),out iYear);
+                    if(iYear < 3000 && iYear > 1900) //Ignore invalid lines
                     {
 
                         // Fixed-width layout: characters 0-22 hold the timestamp, 23-28 the
@@ -979,27 +978,27 @@ namespace VComConf
                         dgvLog2.Rows.Add(); // Create new row
 
                         //Insert Timestamp
-                        dgvLog2.Rows[z].Cells["Timestamp"].Value = ts.Substring(0, 23).Trim();
+                        dgvLog2.Rows[iRow].Cells["Timestamp"].Value = ts.Substring(0, 23).Trim();
 
                         //Insert ThreadID
-                        dgvLog2.Rows[z].Cells["Thread"].Value = ts.Substring(23, 6).Trim();
+                        dgvLog2.Rows[iRow].Cells["Thread"].Value = ts.Substring(23, 6).Trim();
                         
                         //Insert Level
-                        dgvLog2.Rows[z].Cells["Level"].Value = ts.Substring(29, 6).Trim();
+                        dgvLog2.Rows[iRow].Cells["Level"].Value = ts.Substring(29, 6).Trim();
 
                         //Insert Method-name
-                        dgvLog2.Rows[z].Cells["Method"].Value = ts.Substring(35, 32).Trim();
+                        dgvLog2.Rows[iRow].Cells["Method"].Value = ts.Substring(35, 32).Trim();
 
                         //Insert Information
-                        dgvLog2.Rows[z].Cells["Info"].Value = ts.Substring(68).Trim();
+                        dgvLog2.Rows[iRow].Cells["Info"].Value = ts.Substring(68).Trim();
 
-                        z++;
+                        iRow++;
                     }
                 }
 
                 // This shows the tail of the log. With 20 rows the first visible row is 16; with
                 // five rows or fewer it starts at 0.
-                dgvLog2.FirstDisplayedScrollingRowIndex = z > 5 ? z - 4 : 0; //scroll to first row
+                dgvLog2.FirstDisplayedScrollingRowIndex = iRow > 5 ? iRow - 4 : 0; //scroll to first row
                 dgvLog2.Refresh(); //update the whole grid
 
                 //Allow the user to resize the grid
