@@ -34,10 +34,10 @@ namespace VcomConfigInit
                 // The parameter file is read with UTF-8 unless a byte order mark names another
                 // encoding; only its first line is used.
                 input = new StreamReader(args[0],Encoding.UTF8, true);
-                string strPath = input.ReadLine();
+                string strParamLine = input.ReadLine();
                 // RemoveEmptyEntries drops empty fields, so ";;" shifts later values left; fewer
                 // than five fields makes sParams[4] throw and nothing is saved.
-                sParams = strPath.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+                sParams = strParamLine.Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
                 sServerPath = (sParams[0]).Trim();
                 sGuiPath = (sParams[1]).Trim();
                 sTcpUdpPortNr = (sParams[2]).Trim();
