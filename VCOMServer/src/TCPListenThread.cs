@@ -239,9 +239,7 @@ namespace VCOM_Server
 		public void doConnect(object pStData)
 		{
 			StData _stData = pStData as StData;
-			VcomPort _vPort = _stData._vcport;
-			Socket _tSocket = _stData._socket;
-			_vPort.acceptTCP(_tSocket);
+			_stData._vcport.acceptTCP(_stData._socket);
 		}
 		
 		// falls eine ID als Port nicht vorhanden ist so kann ein beliebig verfügbarer Port zugewiesen werden.
@@ -320,9 +318,7 @@ namespace VCOM_Server
 			{
 				UdpAuthClbData _autData = (UdpAuthClbData) ar.AsyncState;
 				TcpListener _TcpListener = _autData._TcpListener;
-				Socket _TcpSocket = _autData._TcpSocket;
-
-				_TcpSocket = _TcpListener.EndAcceptSocket(ar);
+				Socket _TcpSocket = _TcpListener.EndAcceptSocket(ar);
 				_autData._TcpSocket = _TcpSocket;
 				
 				log.Info("TCP connected to IP: " + _TcpSocket.RemoteEndPoint.ToString());
