@@ -260,14 +260,14 @@ namespace VComConf
 			}
 			if (tAttribute != "" && tMyElement != null)
 			{
-				XmlAttribute xTemp = (XmlAttribute)tMyElement.Attributes.GetNamedItem(tAttribute);
-				if (xTemp == null)
+				XmlAttribute xAttribute = (XmlAttribute)tMyElement.Attributes.GetNamedItem(tAttribute);
+				if (xAttribute == null)
 				{
-					xTemp = xmlData.CreateAttribute(tAttribute);
-					tMyElement.Attributes.SetNamedItem(xTemp);
+					xAttribute = xmlData.CreateAttribute(tAttribute);
+					tMyElement.Attributes.SetNamedItem(xAttribute);
 					// An existing attribute is never overwritten here. The default applies only
 					// when the attribute is created.
-					xTemp.Value = tDefaultValue;
+					xAttribute.Value = tDefaultValue;
 				}
 			}
 		}
